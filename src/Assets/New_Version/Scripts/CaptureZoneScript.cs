@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CaptureZoneScript : MonoBehaviour
+{
+    int capturecap = 5;
+    int caprate = 2;
+    public Text capturerate;
+    float capturepercent;
+    bool playerin; //is the player inside the capture zone
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (playerin)
+        {
+            capturepercent += (Time.deltaTime/caprate);
+            capturerate.text = Convert.ToString(Convert.ToInt32(capturepercent)); //text refresh
+        }
+    }
+    void OnTriggerEnter(Collider other) //something entered capture zone
+    {
+        if (other.gameObject.CompareTag("Player"))
+        {
+            playerin = true;
+        }
+
+        else
+        {
+            playerin = false;
+        }
+    }
+}
