@@ -12,7 +12,7 @@ public static class Editor
     static string current;
     static MusicManager music;
     static UITextFade fade;
-    public static TitleScreenButton button;
+    static TitleScreenButton button;
     static GameObject player, ground;
     static NewPlayerMovement movement;
     static GunScript gun;
@@ -111,7 +111,7 @@ public static class Editor
         ? $"photo {Shown(music.titlephotos)} credit {Shown(music.clipcredits)} clip {(music.radio.isPlaying ? music.radio.clip.name : "none")}"
             + $" alpha {fade.objector1.color.w:F2} {fade.objector2.color.w:F2}"
         : $"velocity {player.GetComponent<Rigidbody>().velocity} yaw {player.transform.localEulerAngles.y:F1}"
-            + $" pitch {movement.playercam.transform.localEulerAngles.x:F1} rotation.x {movement.playercam.transform.rotation.x:F3}"
+            + $" pitch {movement.playercam.transform.localEulerAngles.x:F1}"
             + $" grounded {movement.grounded} gun {gun.transform.localPosition}"
             + $" reticle {(gun.reticle.gameObject.activeSelf ? "shown" : "hidden")} zone {zone.capturerate.text}";
 

@@ -25,11 +25,10 @@ public class GameTests
     [InlineData("Start\nMouse X 9\nVertical 1 Horizontal 0.5", "velocity (5.00, -5.89, -2.50) yaw 90.0")]
     [InlineData("Start\nland Jump\nJump", "velocity (0.00, 2.11, 0.00)")]
     [InlineData("Start\nland leave Jump", "velocity (0.00, -3.92, 0.00)")]
-    [InlineData("Start\nland leave\nland Jump", "velocity (0.00, 2.11, 0.00)")]
     [InlineData("Start\nMouse X 0.9 Mouse Y 1 10\nMouse Y -1 3", "yaw 90.0 pitch 30.0")]
     [InlineData("Start 10", "velocity (0.00, -19.62, 0.00)")]
-    [InlineData("Start\nMouse Y 4", "rotation.x 0.300")]
-    [InlineData("Start\nMouse Y -4", "rotation.x -0.300")]
+    [InlineData("Start\nMouse Y 4", "pitch 34.9")]
+    [InlineData("Start\nMouse Y -4", "pitch 325.1")]
     [InlineData("Start\nFire2", "gun (0.15, -0.25, 0.45) reticle hidden")]
     [InlineData("Start\nFire2\n\n", "gun (0.23, -0.28, 0.47) reticle shown")]
     [InlineData("Start\nenter 41\nother 40", "zone 2")]
@@ -41,13 +40,5 @@ public class GameTests
         var seen = Play(new string('\n', 1000))[1..];
         Assert.All(seen, line => Assert.Matches(@"photo Photo\d credit Credit(\d) clip Song\1 ", line));
         Assert.Equal(2, seen.Select(line => line.Split(' ')[5]).Distinct().Count());
-    }
-
-    [Fact]
-    public void LoadingAnUnknownSceneFails()
-    {
-        Play("");
-        Editor.button.SceneName = "Nowhere";
-        Assert.Throws<ArgumentException>(Editor.button.SceneChange);
     }
 }

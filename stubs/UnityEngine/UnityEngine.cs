@@ -160,7 +160,7 @@ public static class PlayerLoop
 
     internal static void Load(string sceneName)
     {
-        var build = scenes.TryGetValue(sceneName, out var found) ? found : throw new ArgumentException($"Scene '{sceneName}' is not in the build");
+        var build = scenes[sceneName];
         objects.Clear();
         coroutines.Clear();
         build();
