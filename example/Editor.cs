@@ -82,8 +82,8 @@ public static class Editor
         var clamp = Add<CameraClamp>("Camera");
         movement.playercam = clamp.gameObject;
         clamp.view = clamp.gameObject.AddComponent<Camera>();
-        clamp.UpperRange = 0.3f;
-        clamp.LowerRange = -0.3f;
+        clamp.UpperRange = 35;
+        clamp.LowerRange = -35;
         gun = Add<GunScript>("Gun");
         gun.reticle = Add<Image>("Reticle");
         gun.transform.localPosition = gun.defaultPos = new Vector3(0.3f, -0.3f, 0.5f);

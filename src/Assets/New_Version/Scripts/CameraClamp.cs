@@ -19,18 +19,18 @@ public class CameraClamp : MonoBehaviour
     void Update()
     {
         //if camera goes above the upper range, it rotates it back until it is no longer above the range. this then gets repeated for the lower range
-        if(view.transform.rotation.x > UpperRange)
+        if(Mathf.DeltaAngle(0, view.transform.localEulerAngles.x) > UpperRange)
         {
-            while(view.transform.rotation.x > UpperRange)
+            while(Mathf.DeltaAngle(0, view.transform.localEulerAngles.x) > UpperRange)
             {
                 view.transform.Rotate(new Vector3(-0.1f, 0, 0));
             }
             
         }
 
-        if (view.transform.rotation.x < LowerRange)
+        if (Mathf.DeltaAngle(0, view.transform.localEulerAngles.x) < LowerRange)
         {
-            while (view.transform.rotation.x < LowerRange)
+            while (Mathf.DeltaAngle(0, view.transform.localEulerAngles.x) < LowerRange)
             {
                 view.transform.Rotate(new Vector3(0.1f, 0, 0));
 
