@@ -77,9 +77,9 @@ public class Rigidbody : Component
 {
     public Vector3 velocity;
     public bool useGravity = true;
-    public float mass = 1;
 
-    public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity += force * ((mode == ForceMode.Force ? 1 / mass : 1) * Time.fixedDeltaTime);
+    // Every body here has a mass of 1.
+    public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity += force * Time.fixedDeltaTime;
 }
 
 public class Collider : Component { }
