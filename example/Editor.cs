@@ -103,6 +103,7 @@ public static class Editor
         ("Game", "land") => () => player.SendMessage("OnCollisionEnter", new Collision(ground)),
         ("Game", "leave") => () => player.SendMessage("OnCollisionExit", new Collision(ground)),
         ("Game", "enter") => () => zone.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>()),
+        ("Game", "exit") => () => zone.gameObject.SendMessage("OnTriggerExit", player.GetComponent<Collider>()),
         ("Game", "other") => () => zone.gameObject.SendMessage("OnTriggerEnter", Add<Collider>("Crate")),
         _ => null
     };

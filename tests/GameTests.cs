@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,7 +30,8 @@ public class GameTests
     [InlineData("Start\nMouse Y -4", "pitch 325.0")]
     [InlineData("Start\nFire2", "gun (0.15, -0.25, 0.45) reticle hidden")]
     [InlineData("Start\nFire2\n\n", "gun (0.23, -0.28, 0.47) reticle shown")]
-    [InlineData("Start\nenter 41\nother 40", "zone 2")]
+    [InlineData("Start\nenter other 41\nexit 40", "zone 2")]
+    [InlineData("Start\nenter 110", "zone 5")]
     public void ThePlayerSees(string typed, string seen) => Assert.Contains(seen, Play(typed)[^1]);
 
     [Fact]

@@ -21,7 +21,7 @@ public class CaptureZoneScript : MonoBehaviour
     {
         if (playerin)
         {
-            capturepercent += (Time.deltaTime/caprate);
+            capturepercent = Mathf.Clamp(capturepercent + Time.deltaTime/caprate, 0, capturecap);
             capturerate.text = Convert.ToString(Convert.ToInt32(capturepercent)); //text refresh
         }
     }
@@ -31,8 +31,10 @@ public class CaptureZoneScript : MonoBehaviour
         {
             playerin = true;
         }
-
-        else
+    }
+    void OnTriggerExit(Collider other) //something left capture zone
+    {
+        if (other.gameObject.CompareTag("Player"))
         {
             playerin = false;
         }
