@@ -45,7 +45,7 @@ public class NewPlayerMovement : MonoBehaviour
 
         gameObject.transform.Rotate(0f, cameramotion.y, 0f); //left and right rotation
 
-        rotatVert += Input.GetAxis("Mouse Y") * rotatscaler * Time.deltaTime; //Y clamping for preventing rotating of the screen
+        rotatVert -= Input.GetAxis("Mouse Y") * rotatscaler * Time.deltaTime; //Y clamping for preventing rotating of the screen
         rotatVert = Mathf.Clamp(rotatVert, -60, 60);
         playercam.transform.localEulerAngles = new Vector3(rotatVert, playercam.transform.localEulerAngles.y, playercam.transform.localEulerAngles.z); //of how high screen can move and not rotate over
 
