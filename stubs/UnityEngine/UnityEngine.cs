@@ -78,7 +78,7 @@ public class Rigidbody : Component
     public Vector3 velocity;
     public bool useGravity = true;
 
-    // Every body here has a mass of 1.
+    // Every mass is 1.
     public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity += force * Time.fixedDeltaTime;
 }
 
