@@ -18,14 +18,14 @@ public class MusicManager : MonoBehaviour
     void Start()
     {
         //deactivating other background screens
-        foreach (GameObject h in titlephotos) 
+        foreach (GameObject photo in titlephotos) 
         {
-            h.SetActive(false);
+            photo.SetActive(false);
         }
 
-        foreach (GameObject g in clipcredits) 
+        foreach (GameObject credit in clipcredits) 
         {
-            g.SetActive(false);
+            credit.SetActive(false);
         }
 
 
