@@ -7,7 +7,7 @@ public class CaptureZoneScript : MonoBehaviour
     int capturecap = 5;
     int caprate = 2;
     public Text capturerate;
-    float capturepercent;
+    float captureprogress;
     bool playerin; //is the player inside the capture zone
 
     // Start is called before the first frame update
@@ -21,8 +21,8 @@ public class CaptureZoneScript : MonoBehaviour
     {
         if (playerin)
         {
-            capturepercent = Mathf.Clamp(capturepercent + Time.deltaTime/caprate, 0, capturecap);
-            capturerate.text = Convert.ToString(Convert.ToInt32(capturepercent)); //text refresh
+            captureprogress = Mathf.Clamp(captureprogress + Time.deltaTime/caprate, 0, capturecap);
+            capturerate.text = Convert.ToString(Convert.ToInt32(captureprogress)); //text refresh
         }
     }
     void OnTriggerEnter(Collider other) //something entered capture zone
